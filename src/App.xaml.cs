@@ -7,8 +7,6 @@ public class App : System.Windows.Application
     /// <summary>
     /// InitializeComponent
     /// </summary>
-    [System.Diagnostics.DebuggerNonUserCode()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
     public void InitializeComponent()
     {
         this.StartupUri = new System.Uri("MainWindow.xaml", System.UriKind.Relative);
@@ -18,8 +16,6 @@ public class App : System.Windows.Application
     /// Application Entry Point.
     /// </summary>
     [System.STAThreadAttribute()]
-    [System.Diagnostics.DebuggerNonUserCode()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
     public static void Main()
     {
         App app = new App();
