@@ -9,13 +9,13 @@ public class App : System.Windows.Application
     /// </summary>
     public void InitializeComponent()
     {
-        this.StartupUri = new System.Uri("MainWindow.xaml", System.UriKind.Relative);
+        StartupUri = new Uri("MainWindow.xaml", UriKind.Relative);
     }
     
     /// <summary>
     /// Application Entry Point.
     /// </summary>
-    [System.STAThreadAttribute()]
+    [STAThread]
     public static void Main()
     {
         App app = new App();

@@ -57,7 +57,7 @@ videoUrl,
 outputPath,
 o => o
 .SetContainer("mp4")
-.SetPreset(YoutubeExplode.Converter.ConversionPreset.UltraFast),
+.SetPreset(ConversionPreset.UltraFast),
 progress
 );
 
